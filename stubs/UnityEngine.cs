@@ -219,12 +219,12 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             WakeAll();
-            foreach (var behaviour in Live().Where(b => !b.started))
+            foreach (var behaviour in Active().Where(b => b.enabled && !b.started))
             {
                 behaviour.started = true;
                 behaviour.Call("Start");
             }
-            foreach (var behaviour in Live().Where(b => b.started))
+            foreach (var behaviour in Active().Where(b => b.enabled && b.started))
                 behaviour.Call("Update");
             foreach (var routine in routines.ToList())
             {
@@ -241,8 +241,7 @@ namespace UnityEngine
 
         internal static void WakeAll()
         {
-            foreach (var behaviour in GameObject.all.Where(o => o.activeInHierarchy)
-                         .SelectMany(o => o.behaviours).Where(b => !b.awake).ToList())
+            foreach (var behaviour in Active().Where(b => !b.awake))
             {
                 behaviour.awake = true;
                 behaviour.Call("Awake");
@@ -257,7 +256,10 @@ namespace UnityEngine
             routines.Add(routine);
         }
 
-        static IEnumerable<MonoBehaviour> Live() => GameObject.all.ToList().Where(o => o.activeInHierarchy)
-            .SelectMany(o => o.behaviours.ToList()).Where(b => b.enabled);
+        /// <summary>
+        /// The scripts on active objects, each object checked as it is reached.
+        /// </summary>
+        static IEnumerable<MonoBehaviour> Active() => GameObject.all.ToList().Where(o => o.activeInHierarchy)
+            .SelectMany(o => o.behaviours.ToList());
     }
 }
