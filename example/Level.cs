@@ -259,7 +259,6 @@ public class Level
         var at = stop.transform.position;
         Car.transform.position = new Vector3(at.x + 3, Car.transform.position.y, at.z - 3);
         Car.transform.eulerAngles = new Vector3();
-        Car.transform.rotation = new Quaternion();
         Car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
     });
 

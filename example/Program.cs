@@ -9,7 +9,7 @@ for (int i = 0; i < level.Route.Count; i++)
     level.Step(i);
     var car = level.Car;
     Console.WriteLine($"== {level.Route[i].What}: car {car.name} at {car.transform.position}"
-        + $" heading euler y {car.transform.eulerAngles.y} rot y {car.transform.rotation.y}"
+        + $" heading {car.transform.eulerAngles.y}"
         + $" | control {car.GetComponent<RCC_CarControllerV3>().canControl}"
         + $" | camera {string.Join(",", level.Cameras.Where(c => c.activeSelf).Select(c => c.name))}"
         + $" | live {string.Join(",", level.Points.Where(p => p.activeSelf).Select(p => p.name))}"

@@ -33,14 +33,14 @@ public class Level6FinishPoint : MonoBehaviour
             // Turning the trigger off keeps the stop from running twice.
             gameObject.SetActive(false);
             Vector3 pos = new Vector3();
-            Quaternion rot = new Quaternion();
+            Vector3 rot = new Vector3();
             pos = this.transform.position;
             // Keeps the car's current height so that only its X and Z move to this point.
             pos.y = carPlayer.transform.position.y;
             carPlayer.transform.position = pos;
-            rot = this.transform.rotation;
+            rot = this.transform.eulerAngles;
             rot.y = 90;
-            carPlayer.transform.rotation = rot;
+            carPlayer.transform.eulerAngles = rot;
             // The car is halted before control is removed so it cannot roll through the scene.
             carPlayer.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			

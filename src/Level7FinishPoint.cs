@@ -35,14 +35,14 @@ public class Level7FinishPoint : MonoBehaviour
         if (col.gameObject.tag=="Player")
         {
 			Vector3 pos=new Vector3();
-			Quaternion rot=new Quaternion();
+			Vector3 rot=new Vector3();
 			pos=this.transform.position;
 			// Only X and Z move to this point; the car keeps its height.
 			pos.y = carPlayer.transform.position.y;
 			carPlayer.transform.position=pos;
-            rot=this.transform.rotation;
+            rot=this.transform.eulerAngles;
 			rot.y=180;
-			carPlayer.transform.rotation=rot;
+			carPlayer.transform.eulerAngles=rot;
             carPlayer.GetComponent<RCC_CarControllerV3>().canControl = false;
 			// Clearing velocity after locking control keeps the car parked.
 			carPlayer.GetComponent<Rigidbody>().velocity=Vector3.zero;

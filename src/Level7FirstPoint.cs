@@ -39,14 +39,14 @@ public class Level7FirstPoint : MonoBehaviour
             // The trigger deactivates first so that the stop runs once.
             gameObject.SetActive(false);
             Vector3 pos=new Vector3();
-            Quaternion rot=new Quaternion();
+            Vector3 rot=new Vector3();
             pos=this.transform.position;
             // Keeps the car's height and moves it to this point's X and Z.
             pos.y = CarPlaayer.transform.position.y;
             CarPlaayer.transform.position=pos;
-            rot=this.transform.rotation;
+            rot=this.transform.eulerAngles;
             rot.y=180;
-            CarPlaayer.transform.rotation=rot;
+            CarPlaayer.transform.eulerAngles=rot;
 			// Velocity is cleared and control is locked so the car stays put during the scene.
 			CarPlaayer.GetComponent<Rigidbody>().velocity=Vector3.zero;
 			CarPlaayer.GetComponent<RCC_CarControllerV3>().canControl = false;

@@ -39,14 +39,14 @@ public class Level8ForthPont : MonoBehaviour
             // The trigger deactivates so that the stop happens only once.
             gameObject.SetActive(false);
             Vector3 pos=new Vector3();
-            Quaternion rot=new Quaternion();
+            Vector3 rot=new Vector3();
             pos=this.transform.position;
             // The car keeps its own height and moves to this point's X and Z.
             pos.y = CarPlaayer.transform.position.y;
             CarPlaayer.transform.position=pos;
-            rot=this.transform.rotation;
+            rot=this.transform.eulerAngles;
             rot.y=180;
-            CarPlaayer.transform.rotation=rot;
+            CarPlaayer.transform.eulerAngles=rot;
 			// Speed is cleared before control is locked so the car stays parked.
 			CarPlaayer.GetComponent<Rigidbody>().velocity=Vector3.zero;
 			CarPlaayer.GetComponent<RCC_CarControllerV3>().canControl = false;

@@ -37,14 +37,14 @@ public class Level8SecondPoint : MonoBehaviour
             // Deactivated first so that the stop runs once per activation.
             gameObject.SetActive(false);
             Vector3 pos=new Vector3();
-            Quaternion rot=new Quaternion();
+            Vector3 rot=new Vector3();
             pos=this.transform.position;
             // Keeps the car's height and takes this point's X and Z.
             pos.y = CarPlaayer.transform.position.y;
             CarPlaayer.transform.position=pos;
-             rot=this.transform.rotation;
+             rot=this.transform.eulerAngles;
                         rot.y=180;
-            CarPlaayer.transform.rotation=rot;
+            CarPlaayer.transform.eulerAngles=rot;
             // The minimap marker is removed on arrival.
             bl_MiniMapItem.instance.DestroyItem(true);
 			// Speed is zeroed and control locked so the car stays put while the scene plays.

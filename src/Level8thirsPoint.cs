@@ -39,14 +39,14 @@ public class Level8thirsPoint : MonoBehaviour
             // The trigger deactivates first so that this block runs once.
             gameObject.SetActive(false);
             Vector3 pos=new Vector3();
-            Quaternion rot=new Quaternion();
+            Vector3 rot=new Vector3();
             pos=this.transform.position;
             // Only the horizontal position is taken from this point; the car keeps its height.
             pos.y = CarPlaayer.transform.position.y;
             CarPlaayer.transform.position=pos;
-             rot=this.transform.rotation;
+             rot=this.transform.eulerAngles;
                         rot.y=180;
-            CarPlaayer.transform.rotation=rot;
+            CarPlaayer.transform.eulerAngles=rot;
 			// Velocity is cleared and control removed so the car stays on the spot.
 			CarPlaayer.GetComponent<Rigidbody>().velocity=Vector3.zero;
 			CarPlaayer.GetComponent<RCC_CarControllerV3>().canControl = false;

@@ -1,8 +1,7 @@
 // Stand-in for the Unity engine (namespace UnityEngine), which can't be had here. It holds the
 // members the scripts call, and the engine's part that the example plays: frames (Engine.RunFrame),
 // messages by name to active objects, coroutine waits and trigger entries (Collider.TriggerEnter).
-// No physics, no rendering, no Euler/quaternion maths: position, rotation and eulerAngles are
-// stored as set.
+// No physics, no rendering, no Euler maths: position and eulerAngles are stored as set.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,7 +103,6 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Quaternion rotation;
         public Vector3 eulerAngles;
         readonly List<Transform> children = new List<Transform>();
         public Transform parent { get; private set; }
@@ -161,11 +159,6 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3();
 
         public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
-    }
-
-    public struct Quaternion
-    {
-        public float x, y, z, w;
     }
 
     public class WaitForSeconds

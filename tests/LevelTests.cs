@@ -104,17 +104,17 @@ public class LevelTests
     }
 
     [Theory]
-    [InlineData(6, "FirstPoint", "PickupScene", 90, 0, true, "")]
-    [InlineData(6, "SecondPoint", "DropScene", 90, 0, true, "FinishPoint")]
-    [InlineData(6, "FinishPoint", "FinalScene", 0, 90, false, "")]
-    [InlineData(7, "FirstPoint", "PickupScene", 0, 180, true, "")]
-    [InlineData(7, "FinishPoint", "DropPassenger", 0, 180, true, "FinishPoint")]
-    [InlineData(7, "FinishPoint2", "FinalScene", 90, 0, true, "")]
-    [InlineData(8, "SecondPoint", "PickupScene", 0, 180, true, "")]
-    [InlineData(8, "ThirdPoint", "SecondPassenger", 0, 180, true, "FourthPoint")]
-    [InlineData(8, "FourthPoint", "ThirdPassenger", 0, 180, true, "LastPoint")]
-    [InlineData(8, "LastPoint", "FinalScene", 90, 0, false, "")]
-    public void Stop_ParksAndLocksTheCar_AndPlaysItsScene(int number, string stop, string shown, float eulerY, float rotationY,
+    [InlineData(6, "FirstPoint", "PickupScene", 90, true, "")]
+    [InlineData(6, "SecondPoint", "DropScene", 90, true, "FinishPoint")]
+    [InlineData(6, "FinishPoint", "FinalScene", 90, false, "")]
+    [InlineData(7, "FirstPoint", "PickupScene", 180, true, "")]
+    [InlineData(7, "FinishPoint", "DropPassenger", 180, true, "FinishPoint")]
+    [InlineData(7, "FinishPoint2", "FinalScene", 90, true, "")]
+    [InlineData(8, "SecondPoint", "PickupScene", 180, true, "")]
+    [InlineData(8, "ThirdPoint", "SecondPassenger", 180, true, "FourthPoint")]
+    [InlineData(8, "FourthPoint", "ThirdPassenger", 180, true, "LastPoint")]
+    [InlineData(8, "LastPoint", "FinalScene", 90, false, "")]
+    public void Stop_ParksAndLocksTheCar_AndPlaysItsScene(int number, string stop, string shown, float heading,
         bool removesMinimapItem, string live)
     {
         Build(number);
@@ -124,7 +124,7 @@ public class LevelTests
         var point = level.Objects[stop].transform;
         var car = level.Car.transform;
         Assert.Equal((point.position.x, 0.5f, point.position.z), (car.position.x, car.position.y, car.position.z));
-        Assert.Equal((eulerY, rotationY), (car.eulerAngles.y, car.rotation.y));
+        Assert.Equal(heading, car.eulerAngles.y);
         Assert.Equal(0, car.GetComponent<Rigidbody>().velocity.z);
         Assert.False(Control(car.gameObject));
         Assert.True(level.Objects[shown].activeSelf);
